@@ -1,4 +1,4 @@
-// Stand-in for the engine: only the members that the plugin and its tests call.
+// Stand-in for the engine: only the members that the plugin, its tests and its example call.
 using System.Collections.Generic;
 
 namespace UnityEngine

@@ -1,4 +1,4 @@
-// Stand-in for the game: only the members that the plugin and its tests call.
+// Stand-in for the game: only the members that the plugin, its tests and its example call.
 using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
