@@ -1,5 +1,4 @@
 // Stand-in for the game: only the members that the plugin, its tests and its example call.
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -23,8 +22,7 @@ public static class StringTranslate
     }
 }
 
-// The galaxy setup screen. The two methods that the plugin patches do nothing here, and are kept
-// from being inlined so that every call reaches the patch.
+// The galaxy setup screen. The two methods that the plugin patches do nothing here.
 public class UIGalaxySelect : MonoBehaviour
 {
     public GameDesc gameDesc = new GameDesc();
@@ -39,12 +37,10 @@ public class UIGalaxySelect : MonoBehaviour
         this.UpdateParametersUIDisplay();
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void UpdateParametersUIDisplay()
     {
     }
 
-    [MethodImpl(MethodImplOptions.NoInlining)]
     public void OnResourceMultiplierValueChange(float val)
     {
     }
