@@ -15,7 +15,7 @@ public class LowResourceChallenge : BaseUnityPlugin
     {
         this.mPhase = 1;
         // Patches every Harmony-attributed static method in this class.
-        Harmony.CreateAndPatchAll(typeof(LowResourceChallenge), null);
+        Harmony.CreateAndPatchAll(typeof(LowResourceChallenge));
     }
 
     private void LateUpdate()

@@ -8,7 +8,7 @@ namespace HarmonyLib
         extension(Harmony)
         {
             // Makes a Harmony instance and applies the Harmony-attributed patches of the given class.
-            public static Harmony CreateAndPatchAll(Type type, string harmonyInstanceId)
+            public static Harmony CreateAndPatchAll(Type type, string harmonyInstanceId = null)
             {
                 Harmony harmony = new Harmony(harmonyInstanceId ?? type.FullName);
                 harmony.CreateClassProcessor(type).Patch();
