@@ -50,7 +50,6 @@ public class LowResourceChallenge : BaseUnityPlugin
     public static bool UIDisplayPatch(GameDesc ___gameDesc, Slider ___resourceMultiplierSlider, Text ___resourceMultiplierText)
     {
         float resourceMultiplier = ___gameDesc.resourceMultiplier;
-        string multiplierText = string.Empty;
 
         // Each threshold sits between two adjacent multipliers set in ValueChangePatch, so a
         // stored value maps back to its own step despite float rounding; e.g. 0.0025 is below
@@ -134,8 +133,7 @@ public class LowResourceChallenge : BaseUnityPlugin
 
         // Anything at or above 100 shows the game's infinite label; other values print as the raw
         // float followed by "x", e.g. "0.0025x".
-        multiplierText = resourceMultiplier < 100f ? $"{resourceMultiplier}x" : StringTranslate.Translate("无限");
-        ___resourceMultiplierText.text = multiplierText;
+        ___resourceMultiplierText.text = resourceMultiplier < 100f ? $"{resourceMultiplier}x" : StringTranslate.Translate("无限");
         // Returning false skips the game's own display method, which would otherwise reposition
         // the slider using its own narrower scale.
         return false;
