@@ -142,78 +142,78 @@ public class LowResourceChallenge : BaseUnityPlugin
     [HarmonyPrefix, HarmonyPatch(typeof(UIGalaxySelect), "OnResourceMultiplierValueChange")]
     public static bool ValueChangePatch(UIGalaxySelect __instance, GameDesc ___gameDesc, Slider ___resourceMultiplierSlider, float val)
     {
-        float resourceMultiplier = ___resourceMultiplierSlider.value;
+        float sliderValue = ___resourceMultiplierSlider.value;
         // Slider values are compared against half-step bounds so a fractional value snaps to the
         // nearest step; for example, 9.7 picks step 10 and sets 0.5.
-        if (resourceMultiplier < 0.5f)
+        if (sliderValue < 0.5f)
         {
             ___gameDesc.resourceMultiplier = 0.001f;
         }
-        else if (resourceMultiplier < 1.5f)
+        else if (sliderValue < 1.5f)
         {
             ___gameDesc.resourceMultiplier = 0.0025f;
         }
-        else if (resourceMultiplier < 2.5f)
+        else if (sliderValue < 2.5f)
         {
             ___gameDesc.resourceMultiplier = 0.005f;
         }
-        else if (resourceMultiplier < 3.5f)
+        else if (sliderValue < 3.5f)
         {
             ___gameDesc.resourceMultiplier = 0.0075f;
         }
-        else if (resourceMultiplier < 4.5f)
+        else if (sliderValue < 4.5f)
         {
             ___gameDesc.resourceMultiplier = 0.01f;
         }
-        else if (resourceMultiplier < 5.5f)
+        else if (sliderValue < 5.5f)
         {
             ___gameDesc.resourceMultiplier = 0.025f;
         }
-        else if (resourceMultiplier < 6.5f)
+        else if (sliderValue < 6.5f)
         {
             ___gameDesc.resourceMultiplier = 0.05f;
         }
-        else if (resourceMultiplier < 7.5f)
+        else if (sliderValue < 7.5f)
         {
             ___gameDesc.resourceMultiplier = 0.075f;
         }
-        else if (resourceMultiplier < 8.5f)
+        else if (sliderValue < 8.5f)
         {
             ___gameDesc.resourceMultiplier = 0.1f;
         }
-        else if (resourceMultiplier < 9.5f)
+        else if (sliderValue < 9.5f)
         {
             ___gameDesc.resourceMultiplier = 0.25f;
         }
-        else if (resourceMultiplier < 10.5f)
+        else if (sliderValue < 10.5f)
         {
             ___gameDesc.resourceMultiplier = 0.5f;
         }
-        else if (resourceMultiplier < 11.5f)
+        else if (sliderValue < 11.5f)
         {
             ___gameDesc.resourceMultiplier = 0.8f;
         }
-        else if (resourceMultiplier < 12.5f)
+        else if (sliderValue < 12.5f)
         {
             ___gameDesc.resourceMultiplier = 1f;
         }
-        else if (resourceMultiplier < 13.5f)
+        else if (sliderValue < 13.5f)
         {
             ___gameDesc.resourceMultiplier = 1.5f;
         }
-        else if (resourceMultiplier < 14.5f)
+        else if (sliderValue < 14.5f)
         {
             ___gameDesc.resourceMultiplier = 2f;
         }
-        else if (resourceMultiplier < 15.5f)
+        else if (sliderValue < 15.5f)
         {
             ___gameDesc.resourceMultiplier = 3f;
         }
-        else if (resourceMultiplier < 16.5f)
+        else if (sliderValue < 16.5f)
         {
             ___gameDesc.resourceMultiplier = 5f;
         }
-        else if (resourceMultiplier < 17.5f)
+        else if (sliderValue < 17.5f)
         {
             ___gameDesc.resourceMultiplier = 8f;
         }
